@@ -143,7 +143,7 @@ namespace StarSystemSimulator
 				if (Settings.Default.DisplayTime)
 				{
 					this.ScatterPanel.Summary.Text =
-						string.Format("({0} {1}s)", Resources.ComputedIn, this._simulation.Time);
+						string.Format("({0} {1}s)", Properties.Resources.ComputedIn, this._simulation.Time);
 				}
 			};
 			// backToUI touches controls, so it must run on the dispatcher. Send is the highest
@@ -165,9 +165,7 @@ namespace StarSystemSimulator
 			string starSystemPath = Settings.Default.StarSystemFilePath;
 			string results = Settings.Default.ResultsFolder;
 
-			// The InvariantCulture comparison is case-sensitive, so a path ending in an upper-case
-			// extension fails to match a lower-case setting.
-			if (!starSystemPath.EndsWith(Settings.Default.StarSystemFileExtension, StringComparison.InvariantCulture)
+			if (!starSystemPath.EndsWith(Settings.Default.StarSystemFileExtension, StringComparison.InvariantCultureIgnoreCase)
 				|| !File.Exists(starSystemPath))
 			{
 				Settings.Default.StarSystemFilePath = string.Empty;
@@ -187,11 +185,11 @@ namespace StarSystemSimulator
 
 			if (!string.IsNullOrEmpty(Settings.Default.StarSystemFilePath))
 			{
-				this.Title = Path.GetFileName(Settings.Default.StarSystemFilePath) + " - " + Resources.StarSystemSimulator;
+				this.Title = Path.GetFileName(Settings.Default.StarSystemFilePath) + " - " + Properties.Resources.StarSystemSimulator;
 			}
 			else
 			{
-				this.Title = Resources.StarSystemSimulator;
+				this.Title = Properties.Resources.StarSystemSimulator;
 			}
 		}
 
@@ -307,7 +305,7 @@ namespace StarSystemSimulator
 		{
 			var version = Assembly.GetExecutingAssembly().GetName().Version;
 			// Only Major and Minor are shown. Build and revision are dropped.
-			this.Version.Text = string.Format(CultureInfo.CurrentCulture, "{0} {1}.{2}", Resources.Version, version.Major, version.Minor);
+			this.Version.Text = string.Format(CultureInfo.CurrentCulture, "{0} {1}.{2}", Properties.Resources.Version, version.Major, version.Minor);
 		}
 
 		/// <summary>
@@ -317,7 +315,7 @@ namespace StarSystemSimulator
 		/// <param name="e">The event arguments.</param>
 		private void LicenseButton_Click(object sender, RoutedEventArgs e)
 		{
-			MessageBox.Show(Resources.LicenseText, Resources.License, MessageBoxButton.OK, MessageBoxImage.Information);
+			MessageBox.Show(Properties.Resources.LicenseText, Properties.Resources.License, MessageBoxButton.OK, MessageBoxImage.Information);
 		}
 
 		/// <summary>

@@ -144,7 +144,7 @@ namespace StarSystemSimulator
 					CultureInfo.CurrentCulture,
 					"{0} {1} {2}.{3}.{4} {5}.{6}.{7}{8}",
 					Path.GetFileNameWithoutExtension(Settings.Default.StarSystemFilePath),
-					Resources.SimulationResults,
+					Properties.Resources.SimulationResults,
 					now.Day.ToString(CultureInfo.CurrentCulture),
 					now.Month.ToString(CultureInfo.CurrentCulture),
 					now.Year.ToString(CultureInfo.CurrentCulture),
