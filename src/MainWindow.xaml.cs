@@ -133,6 +133,7 @@ namespace StarSystemSimulator
 
 			// Blocks this worker thread until the run ends.
 			this._simulation.Start();
+			this._simulation.ProgressBarEvent -= this.ProgressBarEvent;
 			SimpleDelegate backToUI = () =>
 			{
 				ViewManager.Instance.CurrentView = ViewManager.View.Results;
