@@ -16,8 +16,8 @@ namespace StarSystemSimulator
 		/// </summary>
 		public ScatterPlot3D()
 		{
-			// Shown when ViewManager.Instance.CurrentView is Instructions, through the style
-			// trigger in MainWindow.xaml.
+			// Shown inside Scatter when ViewManager.Instance.CurrentView is Results, through the
+			// style trigger in MainWindow.xaml.
 			this.InitializeComponent();
 		}
 
@@ -46,7 +46,7 @@ namespace StarSystemSimulator
 			var light2Visual = new ModelVisual3D();
 			var light3Visual = new ModelVisual3D();
 			var light4Visual = new ModelVisual3D();
-			var light = new DirectionalLight();
+			DirectionalLight light;
 
 			light = new DirectionalLight(Colors.White, new Vector3D(1.0, 0.0, 1.0));
 			light1Visual.Content = light;
@@ -72,28 +72,26 @@ namespace StarSystemSimulator
 		/// <returns>The 3D plot.</returns>
 		private static ModelVisual3D MakePlot(double[,,] planetPositions)
 		{
-			const int EQ = 0;
+			const int PlanetDimension = 0;
 
 			var model = new ModelVisual3D();
 
-			var meshBuilder3 = new MeshGeometry3D();
+			var mesh = new MeshGeometry3D();
 
 			// Each planet contributes OutputPrecision + 2 samples, so the second dimension of
 			// planetPositions must be at least that long or indexing throws
 			// IndexOutOfRangeException.
-			double number = Settings.Default.OutputPrecision + 2.0;
-			// Dimension 0 holds the planets. Keeping the count as a double makes p / planetNumber
+			double sampleCount = Settings.Default.OutputPrecision + 2.0;
+			// Dimension 0 holds the planets. Keeping the count as a double makes p / planetCount
 			// a fractional division: with 4 planets the values are 0, 0.25, 0.5 and 0.75, never 1.
 			// With no planets the loops never run and the mesh stays empty.
-			double planetNumber = planetPositions.GetLength(EQ);
+			double planetCount = planetPositions.GetLength(PlanetDimension);
 
-			var scatterPoint = default(ScatterPoint3D);
-
-			for (int p = 0; p < planetNumber; p++)
+			for (int p = 0; p < planetCount; p++)
 			{
-				scatterPoint = new ScatterPoint3D(ScatterPointType.Cube);
+				var scatterPoint = new ScatterPoint3D(ScatterPointType.Cube);
 
-				for (int i = 0; i < number; i++)
+				for (int i = 0; i < sampleCount; i++)
 				{
 					// Divides by 5.0e9 to bring positions near the camera at z = 200. For example,
 					// 1.5e11 becomes 30 units. Index 0, 1, 2 of the last dimension are x, y, z.
@@ -102,10 +100,10 @@ namespace StarSystemSimulator
 					var z = planetPositions[p, i, 2] / 5.0e9;
 
 					var point = new Point3D(x, y, z);
-					var colorValue = p / planetNumber;
+					var colorValue = p / planetCount;
 
 					scatterPoint.CreateScatterPoint(
-						meshBuilder3, point, new Size3D(5, 5, 5), colorValue);
+						mesh, point, new Size3D(5, 5, 5), colorValue);
 				}
 			}
 
@@ -119,7 +117,7 @@ namespace StarSystemSimulator
 			brush.GradientStops.Add(new GradientStop(Colors.Violet, 1.0));
 
 			var material = new DiffuseMaterial(brush);
-			var model3D = new GeometryModel3D(meshBuilder3, material);
+			var model3D = new GeometryModel3D(mesh, material);
 
 			// Freezables allow you to make most 3D classes unmodifiable.
 			// In that case, you will get a performance benefit because
