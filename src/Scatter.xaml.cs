@@ -70,7 +70,7 @@ namespace StarSystemSimulator
 			// 640.7 gives 640 pixels, and a zero size is rejected by RenderTargetBitmap.
 			var size = new Size(surface.ActualWidth, surface.ActualHeight);
 
-			var RenderBitmap = new RenderTargetBitmap(
+			var renderBitmap = new RenderTargetBitmap(
 				(int)size.Width,
 				(int)size.Height,
 				96.0,
@@ -79,12 +79,12 @@ namespace StarSystemSimulator
 
 			// ScatterPlotSurface is the whole grid, so the image also includes the slider panel
 			// under the viewport.
-			RenderBitmap.Render(surface);
+			renderBitmap.Render(surface);
 
 			// FileMode.Create overwrites a file with the same name.
 			using (var outStream = new FileStream(path.LocalPath, FileMode.Create))
 			{
-				var encoder = new PngBitmapEncoder { Frames = { BitmapFrame.Create(RenderBitmap) } };
+				var encoder = new PngBitmapEncoder { Frames = { BitmapFrame.Create(renderBitmap) } };
 				encoder.Save(outStream);
 			}
 		}
@@ -97,17 +97,17 @@ namespace StarSystemSimulator
 		{
 			var size = new Size(surface.ActualWidth, surface.ActualHeight);
 
-			var RenderBitmap = new RenderTargetBitmap(
+			var renderBitmap = new RenderTargetBitmap(
 				(int)size.Width,
 				(int)size.Height,
 				96.0,
 				96.0,
 				System.Windows.Media.PixelFormats.Default);
 
-			RenderBitmap.Render(surface);
+			renderBitmap.Render(surface);
 
 			// Runs from a button click, so it is on the UI thread, which the clipboard needs.
-			Clipboard.SetImage(RenderBitmap);
+			Clipboard.SetImage(renderBitmap);
 		}
 
 		/// <summary>
