@@ -18,12 +18,12 @@ namespace StarSystemSimulator
         /// This is the history of shown views. It is never empty, because the constructor pushes
         /// Instructions and nothing pops, so Peek cannot throw.
         /// </summary>
-        Stack<View> _currentView;
+        Stack<View> _viewHistory;
 
         ViewManager()
         {
-            _currentView = new Stack<View>();
-            _currentView.Push(View.Instructions);
+            _viewHistory = new Stack<View>();
+            _viewHistory.Push(View.Instructions);
         }
 
         public static ViewManager Instance
@@ -43,15 +43,15 @@ namespace StarSystemSimulator
         {
             get
             {
-                return _currentView.Peek();
+                return _viewHistory.Peek();
             }
             set
             {
                 // Setting the current view again is ignored, with no duplicate push and no change
                 // notification.
-                if (value != _currentView.Peek())
+                if (value != _viewHistory.Peek())
                 {
-                    _currentView.Push(value);
+                    _viewHistory.Push(value);
 
                     OnPropertyChanged("CurrentView");
                 }
