@@ -21,8 +21,8 @@ namespace StarSystemSimulator
             }
             catch (System.Configuration.ConfigurationErrorsException ex)
             {
-                //Since the configuration file eould not be found, we know that Settings.Default.SelectedLanguage
-                //is recieving its value from App.Confilg (which is the default, in the settings designer file)
+                //Since the configuration file could not be found, we know that Settings.Default.SelectedLanguage
+                //is receiving its value from App.Config (which is the default, in the settings designer file)
                 //So, we need to remove "user.config" which contains the default settings
                 // This causes Settings.Default.SelectedLanguage to retrieve its value from App.Config
                 System.IO.File.Delete(ex.Filename);
